@@ -1,0 +1,12 @@
+namespace MelveDex.Engine.Domain.EFT
+{
+    /// <summary>
+    /// Result of a transaction.
+    /// </summary>
+    public enum ResultCode
+    {
+        Success,
+        Aborted,
+        Timeout
+    }
+}

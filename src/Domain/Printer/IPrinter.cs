@@ -1,0 +1,9 @@
+namespace MelveDex.Engine.Domain.Printer
+{
+    /// <summary>
+    /// Marks a plug-in that drives a receipt printer.
+    /// </summary>
+    public interface IPrinter
+    {
+    }
+}
