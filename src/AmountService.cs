@@ -111,8 +111,21 @@ namespace MelveDex.Engine.Core
             }
         }
 
+        /// <summary>
+        /// Validates the amount, as whole minor units, is not longer than maxLength digits
+        /// </summary>
+        /// <param name="paramName">The name of the amount parameter</param>
+        /// <param name="amount">The amount value</param>
+        /// <param name="maxLength">The most digits the amount in minor units may have</param>
+        /// <exception cref="EFTArgumentException">Amount can not be longer than maxLength digits</exception>
         public static void ValidateMaxAmount(ParamName paramName, decimal amount, int maxLength)
         {
+            // With maxLength 6, 9999.99 is 999999 minor units and passes, 10000.00 is rejected.
+            if (Math.Truncate(amount * 100).ToString(CultureInfo.InvariantCulture).Length > maxLength)
+            {
+                Logger.Log(LoggingLevel.Error, string.Format("{0} can't be longer than {1} digits", paramName, maxLength));
+                throw new EFTArgumentException(EFTException.EFTErrorCode.AmountError, paramName, string.Format("{0} can't be longer than {1} digits", paramName, maxLength));
+            }
         }
     }
 }

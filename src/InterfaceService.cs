@@ -46,7 +46,7 @@ namespace MelveDex.Engine.Core
 
                 if (eam is ISignature)
                 {
-                    interfaces.Add(InterfaceTypes.GiftCard);
+                    interfaces.Add(InterfaceTypes.CustomerSignature);
                 }
 
                 if (eam is IEAManagement)

@@ -197,8 +197,7 @@ namespace MelveDex.Engine.Core
         {
             try
             {
-                DateTime parsedVal;
-                DateTime.TryParse(value.ToString(), out parsedVal);
+                DateTime.Parse(value.ToString());
                 return true;
             }
             catch (Exception ex)

@@ -38,6 +38,10 @@ namespace MelveDex.Engine.Core.Tests
 
             Assert.Throws<EFTArgumentException>(() => AmountService.ValidateAmountExceedingUIntValue(ParamName.Amount, 42949672m));
             AmountService.ValidateAmountExceedingUIntValue(ParamName.Amount, 42949671.99m);
+
+            var tooLong = Assert.Throws<EFTArgumentException>(() => AmountService.ValidateMaxAmount(ParamName.CashbackAmount, 10000.00m, 6));
+            Assert.Equal(ParamName.CashbackAmount, tooLong.ParamName);
+            AmountService.ValidateMaxAmount(ParamName.CashbackAmount, 9999.99m, 6);
         }
     }
 }

@@ -3,6 +3,7 @@ namespace MelveDex.Engine.Core.Tests
     using System.Threading.Tasks;
 
     using MelveDex.Engine.Domain.BarcodeReader;
+    using MelveDex.Engine.Domain.CustomerSignature;
     using MelveDex.Engine.Domain.EFT;
     using MelveDex.Engine.Domain.ExternalAccessoryManagement;
     using MelveDex.Engine.Domain.Printer;
@@ -15,10 +16,10 @@ namespace MelveDex.Engine.Core.Tests
         {
             var types = await InterfaceService.GetTypesAsync(new Plugin());
 
-            Assert.Equal(new[] { InterfaceTypes.BarcodeReader, InterfaceTypes.Printer, InterfaceTypes.ExternalAccessoryManagement, InterfaceTypes.PED }, types);
+            Assert.Equal(new[] { InterfaceTypes.BarcodeReader, InterfaceTypes.Printer, InterfaceTypes.CustomerSignature, InterfaceTypes.ExternalAccessoryManagement, InterfaceTypes.PED }, types);
         }
 
-        private class Plugin : IEAManagement, IPrinter, IBarcodeReader
+        private class Plugin : IEAManagement, IPrinter, IBarcodeReader, ISignature
         {
             public object GetEFT()
             {

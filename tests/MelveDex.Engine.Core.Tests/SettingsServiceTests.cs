@@ -46,6 +46,8 @@ namespace MelveDex.Engine.Core.Tests
             Assert.Throws<ArgumentException>(() => SettingsService.ValidatePath(" "));
             Assert.True(SettingsService.ValidateReceiptLineWidth("42"));
             Assert.Throws<ArgumentException>(() => SettingsService.ValidateReceiptLineWidth("10"));
+            Assert.True(SettingsService.ValidateDate("2026-12-13"));
+            Assert.False(SettingsService.ValidateDate("not a date"));
         }
     }
 }
