@@ -1,5 +1,7 @@
 namespace MelveDex.Engine.Core
 {
+    using System;
+
     using Domain;
     using Domain.EFT;
 
@@ -157,11 +159,11 @@ namespace MelveDex.Engine.Core
                 // are subtracted. If left reaches past the centre start, the centre follows it
                 // with no padding.
                 int centerPosition = (receiptWidth - center.Length) / 2 + center.Length - output.Length;
-                output += center.PadLeft(centerPosition);
+                output += center.PadLeft(Math.Max(centerPosition, 0));
                 int newRightAllignPos = output.Length;
-                // Right fills whatever width remains. If left and centre already exceed the width,
-                // the pad length goes negative and PadLeft throws.
-                output += right.PadLeft(receiptWidth - newRightAllignPos);
+                // Right fills whatever width remains. If left and centre already fill the width,
+                // right follows them with no padding.
+                output += right.PadLeft(Math.Max(receiptWidth - newRightAllignPos, 0));
             }
 
             return output;

@@ -145,10 +145,9 @@ namespace MelveDex.Engine.Core
                         setting.Value = bool.Parse(newValue.ToString());
                         break;
                     case DataType.ConnectionType:
-                        // Text that does not parse gives the enum's zero value, and that value is
-                        // still saved.
-                        Enum.TryParse(newValue.ToString(), out ConnectionType connectionType);
-                        setting.Value = connectionType;
+                        // Text that does not parse throws ArgumentException, which propagates and
+                        // leaves the old value in place.
+                        setting.Value = (ConnectionType)Enum.Parse(typeof(ConnectionType), newValue.ToString());
                         break;
                     default:
                         return false;

@@ -12,6 +12,8 @@ namespace MelveDex.Engine.Core.Tests
         {
             Assert.Equal("Total          12.00", ReceiptService.AlignLine("Total", "12.00", 20));
             Assert.Equal("A       MID        B", ReceiptService.AlignLine("A", "MID", "B", 20));
+            Assert.Equal("Reference no.MID   B", ReceiptService.AlignLine("Reference no.", "MID", "B", 20));
+            Assert.Equal("Reference no.CENTERED1", ReceiptService.AlignLine("Reference no.", "CENTERED", "1", 20));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ namespace MelveDex.Engine.Core.Tests
     using System;
 
     using MelveDex.Engine.Domain;
+    using MelveDex.Engine.Domain.ExternalAccessoryManagement;
     using MelveDex.Engine.Domain.Settings;
     using Xunit;
 
@@ -31,6 +32,10 @@ namespace MelveDex.Engine.Core.Tests
             Assert.Equal(SettingErrorCode.KeyNotFound, Assert.Throws<SettingException>(() => service.UpdateValue(SettingType.Timeout, 5)).ErrorCode);
             Assert.Equal(SettingErrorCode.ValueReadOnly, Assert.Throws<SettingException>(() => service.UpdateValue(SettingType.EngineVersion, "2.00.00")).ErrorCode);
             Assert.Equal(SettingErrorCode.FormatError, Assert.Throws<SettingException>(() => service.GetValueInt(SettingType.EngineVersion)).ErrorCode);
+
+            service.AddSetting(new Setting(SettingType.ConnectionType, "Connection", ConnectionType.Bluetooth, DataType.ConnectionType, null, false, false, false));
+            Assert.Throws<ArgumentException>(() => service.UpdateValue(SettingType.ConnectionType, "Serial port"));
+            Assert.Equal(ConnectionType.Bluetooth, service.GetValueConnectionType(SettingType.ConnectionType));
         }
 
         [Fact]
