@@ -59,7 +59,7 @@ namespace MelveDex.Engine.Core
         /// Stored as its integer value. Renumbering ConnectionType members would change how
         /// existing stored values read back.
         /// </summary>
-        public bool AddOrUpdateConnectionType(string key, Domain.ExternalAccessoryManagement.ConnectionType val)
+        public bool AddOrUpdateConnectionType(string key, ConnectionType val)
         {
             return CrossSettings.Current.AddOrUpdateValue(keyPrefix + key, (int)val);
         }
@@ -67,9 +67,9 @@ namespace MelveDex.Engine.Core
         /// <summary>
         /// TCP is returned when nothing is stored under the key.
         /// </summary>
-        public Domain.ExternalAccessoryManagement.ConnectionType GetConnectionType(string key, Domain.ExternalAccessoryManagement.ConnectionType defaultValue = Domain.ExternalAccessoryManagement.ConnectionType.TCP)
+        public ConnectionType GetConnectionType(string key, ConnectionType defaultValue = ConnectionType.TCP)
         {
-            return (Domain.ExternalAccessoryManagement.ConnectionType)CrossSettings.Current.GetValueOrDefault(keyPrefix + key, (int)defaultValue);
+            return (ConnectionType)CrossSettings.Current.GetValueOrDefault(keyPrefix + key, (int)defaultValue);
         }
     }
 }
